@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class SpeedDisplay : MonoBehaviour {
+	
+	public TextMesh display;
+	public TextMesh unitsDisplay;
+	
+	private Drivetrain target;
+	private float lastSpeed;
+	private float currentSpeed;
+	
+	private float speedFactor;
+	
+	public void SetTarget(Drivetrain newTarget)
+	{
+		target = newTarget;
+		
+		bool units = Options.SpeedUnits == SpeedDisplayUnits.KPH;
+		unitsDisplay.text = units? "KMH":"MPH";
+		// The factor turns the drivetrain display speed into the chosen unit; the two factors
+		// differ by 2 / 1.2430081, about 1.609.
+		speedFactor = units? 2f : 1.2430081f;
+		Refresh();
+		lastSpeed = currentSpeed = target.GetDisplaySpeed() * speedFactor;
+		
+		
+	}
+	
+	public void Refresh()
+	{
+		currentSpeed = target.GetDisplaySpeed() * speedFactor;
+		// Smooths the reading toward the real speed; truncating to int each frame keeps the shown
+		// value whole.
+		float speedtoDisplay = (int)Mathf.Lerp(lastSpeed, currentSpeed, Time.deltaTime*(2));
+		lastSpeed = speedtoDisplay;
+		display.text = ((int)speedtoDisplay).ToString();
+	}
+}
