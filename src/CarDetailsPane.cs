@@ -326,12 +326,12 @@ public class CarDetailsPane : Pane {
 			
 			if (enable) {
 				MoveUIOut();
-				carShowcase.ToggleShowcaseMode(enable: true, newCar: newCar);
+				carShowcase.ToggleShowcaseMode(enable: true, time: 0.5f, newCarSpin: newCar);
 				isInShowcaseMode = true;
 			}
 			else {
 				MoveUIIn();
-				carShowcase.ToggleShowcaseMode(enable: false, newCar:newCar);
+				carShowcase.ToggleShowcaseMode(enable: false, time: 0.5f, newCarSpin: newCar);
 				isInShowcaseMode = false;
 				
 				if (newCarLabel.IsActive()) {

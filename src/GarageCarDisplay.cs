@@ -54,8 +54,8 @@ public class GarageCarDisplay : ScrollListItem {
             else if (data.HasUpgradeDelay()) {
                 canBeChosen = false;
                 lockOverlay.label.text = "Upgrading";
-                lockOverlay.Countdown(data.RepairDelay);
-                this.Invoke(CountdownFinished, data.RepairDelay);
+                lockOverlay.Countdown(data.LongestUpgradeDelay);
+                this.Invoke(CountdownFinished, data.LongestUpgradeDelay);
                 SetStatus(CarReadyStatus.NotReady);
             }
             else {

@@ -92,6 +92,7 @@ public class MenuControl : MonoBehaviour, IEscapeBackable {
 		if (RaceData.IsCurrentFinished() && !RaceData.IsDebug()) {
 			StartFromRaceResults();
 			RatingManager.TryShowing();
+			AdManager.CameBackFromGame();
 		}
 		
 		ShowTopPane();

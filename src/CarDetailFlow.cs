@@ -1,0 +1,3 @@
+public enum CarDetailFlow {
+	Garage, Race
+}

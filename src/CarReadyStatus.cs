@@ -1,0 +1,3 @@
+public enum CarReadyStatus {
+	Ready, NotReady, Locked, Error
+}

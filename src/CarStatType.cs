@@ -1,0 +1,3 @@
+public enum CarStatType {
+	HitPoints, Acceleration, MaxSpeed, NitroSpeed, NitroAmount
+}

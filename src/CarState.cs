@@ -1,0 +1,3 @@
+public enum CarState {
+	Locked, Unlocked, Ready, Repairable, BeingRepaired
+}

@@ -1,0 +1,3 @@
+public class DrivetrainData {
+	public DataProperty accelTime, maxSpeed;
+}

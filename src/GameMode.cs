@@ -1,0 +1,3 @@
+public enum GameMode {
+	Classic, Duel, Checkpoints, Elimination, Beginner, Standard, Expert, Master
+}

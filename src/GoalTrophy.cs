@@ -1,0 +1,3 @@
+public enum GoalTrophy {
+	None, Bronze, Silver, Gold
+}

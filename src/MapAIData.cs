@@ -1,0 +1,4 @@
+public class MapAIData {
+	public int recommendedLevel, recommendedUpgradeCount, opponentCount;
+	public float opponentSpeed;
+}

@@ -1,0 +1,3 @@
+public class NitroData {
+	public DataProperty maxSpeed, tanks;
+}

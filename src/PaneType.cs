@@ -1,0 +1,12 @@
+public enum PaneType {
+	Main,
+	CarDetails,
+	ChooseMap,
+	ChooseMode,
+	ChooseChapter,
+	Results,
+	Rewards,
+	Shop,
+	Options,
+	Achievements,
+}

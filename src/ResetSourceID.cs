@@ -1,0 +1,5 @@
+public enum ResetSourceID
+{
+	Track,
+	Watcher
+}

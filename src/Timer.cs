@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// The race time, running from the end of the countdown until the player's race is over.
+/// </summary>
+public class Timer : MonoBehaviour
+{
+	public static Timer instance;
+	public float time;
+	public bool running;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	void Update()
+	{
+		if (running)
+			time += Time.deltaTime;
+	}
+
+	/// <summary>
+	/// Minutes, seconds and hundredths: 65.25 s gives "1:05.25".
+	/// </summary>
+	public string FormattedTime
+	{
+		get
+		{
+			int h = Mathf.RoundToInt(time * 100);
+			return string.Format("{0}:{1:00}.{2:00}", h / 6000, h / 100 % 60, h % 100);
+		}
+	}
+}
