@@ -12,14 +12,14 @@ namespace Common {
 		/// </summary>
 		public static bool failNextRequest;
 		public static List<string> shown = new List<string>();
-		static HashSet<string> ready = new HashSet<string>();
+		static List<string> ready = new List<string>();
 
 		public static void Init() {
 		}
 
 		public static void RequestInterstitial(string adUnitId) {
 			if (!failNextRequest) {
-				ready.Add(adUnitId);
+				if (!ready.Contains(adUnitId)) ready.Add(adUnitId);
 			} else {
 				failNextRequest = false;
 				if (InterstitialReceiveFailedEvent != null) InterstitialReceiveFailedEvent();

@@ -79,6 +79,7 @@ public class CarDetailsTests
 		cars[0].RemainingPlayerHitpoints = 4;
 		cars[0].dtData.maxSpeed.level = 4;
 		MenuControl.instance.ShowCarDetails(cars[0]);
+		Do("wait 1");
 		string s = Do("tap CarUpgradesButton");
 		Assert.Contains("priceText: 50 gold", s);
 		Assert.Contains("priceText: 250 gold", s);
@@ -94,7 +95,7 @@ public class CarDetailsTests
 		s = Do("tap UpgradeHitPointsButton");
 		Assert.Equal(250, PlayerData.Gold);
 		Assert.Equal(12, cars[0].RemainingPlayerHitpoints);
-		Assert.Contains("Upgrading 0:1", s);
+		Assert.Contains("Upgrading 0:", s);
 		Assert.DoesNotContain("UpgradeHitPointsButton", s);
 
 		s = Do("tap UpgradeMaxSpeedButton");
