@@ -18,7 +18,7 @@ public static class Fresh
 
 	static object Copy(object v)
 	{
-		return v is ICollection && !(v is Array) ? Activator.CreateInstance(v.GetType(), v) : v;
+		return v is IEnumerable && !(v is string || v is Array) ? Activator.CreateInstance(v.GetType(), v) : v;
 	}
 
 	public static void Start()
