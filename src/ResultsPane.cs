@@ -11,7 +11,7 @@ public class ResultsPane : Pane {
 	public override void Refresh() {
 		RaceData race = RaceData.current;
 		placeDisplay.text = Helper.IntToOrdinal(race.place + 1) + " place";
-		timeDisplay.text = string.Format("Time {0}:{1:00.00}", (int)race.time / 60, race.time % 60f);
+		timeDisplay.text = "Time " + Timer.Format(race.time);
 		rewardDisplay.text = "Earned " + PopupManager.RewardText(race.reward);
 	}
 

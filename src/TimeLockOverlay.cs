@@ -24,7 +24,6 @@ public class TimeLockOverlay : LockOverlay {
     }
 
     void Update() {
-        int left = Mathf.CeilToInt(Mathf.Max(0f, endTime - Time.time));
-        timeDisplay.text = string.Format("{0}:{1:00}", left / 60, left % 60);
+        timeDisplay.text = CarDetailsLock.TimeString(Mathf.Max(0f, endTime - Time.time));
     }
 }

@@ -20,15 +20,17 @@ public class Timer : MonoBehaviour
 			time += Time.deltaTime;
 	}
 
+	public string FormattedTime
+	{
+		get { return Format(time); }
+	}
+
 	/// <summary>
 	/// Minutes, seconds and hundredths: 65.25 s gives "1:05.25".
 	/// </summary>
-	public string FormattedTime
+	public static string Format(float seconds)
 	{
-		get
-		{
-			int h = Mathf.RoundToInt(time * 100);
-			return string.Format("{0}:{1:00}.{2:00}", h / 6000, h / 100 % 60, h % 100);
-		}
+		int h = Mathf.RoundToInt(seconds * 100);
+		return string.Format("{0}:{1:00}.{2:00}", h / 6000, h / 100 % 60, h % 100);
 	}
 }
