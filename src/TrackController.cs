@@ -27,7 +27,8 @@ public class TrackController : MonoBehaviour
 
 	/// <summary>
 	/// Modes come in pairs with the four base modes (Classic, Duel, Checkpoints, Elimination), so % 4 gives the rules.
-	/// A checkpoint's time is its stretch at the map's opponent speed.
+	/// A checkpoint's time is its stretch at the map's opponent speed and 3 s more for a start from a stop (half the
+	/// slowest car's 6 s acceleration time).
 	/// </summary>
 	public void Init(MapData map)
 	{
@@ -36,7 +37,7 @@ public class TrackController : MonoBehaviour
 		length = map.length;
 		spacing = length / checkpointsPerLap;
 		racerCount = mode == 2 ? 1 : mode == 1 ? 2 : map.mapAIData.opponentCount + 1;
-		checkpointTime = timeLeft = spacing / map.mapAIData.opponentSpeed;
+		checkpointTime = timeLeft = spacing / map.mapAIData.opponentSpeed + 3f;
 	}
 
 	public bool ShouldShowLaps()

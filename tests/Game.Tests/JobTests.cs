@@ -150,6 +150,19 @@ public class JobTests
 	}
 
 	[Fact]
+	public void ACheckpointsRaceIsWonInTimeWithTheMapsRecommendedCar()
+	{
+		DataManager.Instance.chapterDataManager[0].modes[2].isUnlocked = true;
+		Car(2).Buy();
+		Assert.Contains("Car too weak", Do("tap PlayButton", "tap Chapter1", "tap Mode3", "tap Map1", "tap CarPlayButton"));
+		Assert.Contains("raceFinishedOverlay: 1st", Do("tap ConfirmButton", "tap CarPlayButton", "tap CancelButton", "tap TutorialButton", "wait 30"));
+		var s = Do("tap ContinueButton");
+		Assert.Contains("1st place", s);
+		Assert.Contains("Time 0:2", s);
+		Assert.Contains("Earned 840 gold, 3 VIP, 360 exp", s);
+	}
+
+	[Fact]
 	public void TheHudFollowsTheCarWhoseSpeedTheSwipeAndButtonsChange()
 	{
 		Do("tap PlayButton", "tap Chapter1", "tap Mode1", "tap Map1", "tap CarPlayButton", "tap TutorialButton", "wait 3");

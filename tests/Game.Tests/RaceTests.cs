@@ -83,9 +83,10 @@ public class RaceTests
 		var t = Race(2, 20, 1);
 		Host.Run(3);
 		Assert.Equal(2, t.reached);
+		Assert.True(t.timeLeft > 4);
 		Assert.False(RaceData.current.finished);
 		Tap("BrakeButton");
-		Host.Run(3);
+		Host.Run(6);
 		Assert.Equal(2, RaceData.current.place);
 		Assert.Equal("Time out", Overlay());
 	}
