@@ -25,6 +25,7 @@ public static class Program
 			Console.WriteLine("> " + line);
 			Console.Write(Command(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
 		}
+		Application.Quit();
 	}
 
 	public static void Register()
@@ -35,8 +36,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Runs one command, then 1.5 s of frames (a wait runs its own time, on the device clock too), and returns the
-	/// screen.
+	/// Runs one command, then 1.5 s of frames (a wait runs its own time), moving the device clock with each frame, and
+	/// returns the screen.
 	/// </summary>
 	public static string Command(string[] words)
 	{
@@ -54,7 +55,6 @@ public static class Program
 				break;
 			case "wait":
 				seconds = float.Parse(words[1]);
-				DataManager.clockOffset += TimeSpan.FromSeconds(seconds);
 				break;
 			case "send":
 				var target = GameObject.Find(words[1]);
@@ -70,8 +70,15 @@ public static class Program
 			default:
 				return help + "\n";
 		}
-		Host.Run(seconds);
+		for (float t = 0f; t < seconds - 0.0001f; t += Host.frameTime) Frame();
 		return Show();
+	}
+
+	/// <summary>One frame, by which the device clock moves too.</summary>
+	static void Frame()
+	{
+		DataManager.clockOffset += TimeSpan.FromSeconds(Host.frameTime);
+		Host.Frame();
 	}
 
 	/// <summary>Presses the named touchable object, moves the finger by dx, dy pixels over a few frames and lifts it.</summary>
@@ -86,7 +93,7 @@ public static class Program
 		for (int i = 1; i <= 5 && (dx != 0 || dy != 0); i++) {
 			Input.mousePosition = start + new Vector3(dx, dy, 0) * (i / 5f);
 			go.SendMessage("OnMouseDrag");
-			Host.Frame();
+			Frame();
 		}
 		go.SendMessage("OnMouseUp");
 		return true;

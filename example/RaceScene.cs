@@ -21,6 +21,7 @@ public static class RaceScene {
 		UIControl ui = Builder.Make<UIControl>("UI", null);
 		Btn(ui.menuButton, "PauseButton", "PauseAction");
 		Btn(ui.gameStatus.resetButton, "ResetButton", "ResetAction");
+		ui.gameStatus.wrongWayDisplay.display.text = "WRONG WAY";
 		ui.gameStatus.wrongWayDisplay.Toggle(false);
 		Transform window = ui.pauseWindow.transform;
 		window.name = "PauseWindow";

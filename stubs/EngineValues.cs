@@ -129,7 +129,7 @@ namespace UnityEngine {
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string loadedLevelName { get; internal set; }
 		public static void LoadLevel(string name) { Host.levelToLoad = name; }
-		public static void Quit() { Host.quit = true; }
+		public static void Quit() { Host.quit = true; PlayerPrefs.Save(); }
 	}
 
 	public static class PlayerPrefs {

@@ -97,6 +97,10 @@ public class CarDetailsTests
 		Assert.Equal(12, cars[0].RemainingPlayerHitpoints);
 		Assert.Contains("Upgrading 0:", s);
 		Assert.DoesNotContain("UpgradeHitPointsButton", s);
+		// The lock counts on the engine's time, the upgrade on the device clock that each command moves with its frames.
+		s = Do("tap UpgradeCloseButton");
+		Assert.Contains("Upgrading " + CarDetailsLock.TimeString(cars[0].LongestUpgradeDelay), s);
+		Do("tap CarUpgradesButton");
 
 		s = Do("tap UpgradeMaxSpeedButton");
 		Assert.Equal(0, PlayerData.Gold);

@@ -1,3 +1,4 @@
+using System.IO;
 using Common;
 using UnityEngine;
 using Xunit;
@@ -131,11 +132,21 @@ public class JobTests
 	[Fact]
 	public void ALevelUpOpensItsWindowAndUnlocksTheCarsOfThatLevel()
 	{
+		string prefs = Path.GetTempFileName();
+		Host.UsePrefsFile(prefs);
 		PlayerData.AddReward(new Reward(0, 0, 100));
 		Assert.Contains("Level 2!", Do("show"));
 		Assert.True(Car(1).IsUnlocked);
 		Assert.Same(Car(1), DataManager.Instance.carDataManager.LastChosen);
 		Assert.DoesNotContain("Level 2!", Do("tap LevelUpOkButton"));
+		// Quitting writes the prefs: the next start does not show the window again.
+		Do("quit");
+		Fresh.Start();
+		Host.UsePrefsFile(prefs);
+		Application.LoadLevel("Menu");
+		Host.Run(1f);
+		Assert.DoesNotContain("Level 2!", Do("show"));
+		File.Delete(prefs);
 	}
 
 	[Fact]
@@ -166,6 +177,8 @@ public class JobTests
 	public void TheHudFollowsTheCarWhoseSpeedTheSwipeAndButtonsChange()
 	{
 		Do("tap PlayButton", "tap Chapter1", "tap Mode1", "tap Map1", "tap CarPlayButton", "tap TutorialButton", "wait 3");
+		Assert.Contains("wrongWayDisplay: WRONG WAY", Do("send gameStatus ShowWrongWay"));
+		Assert.DoesNotContain("WRONG WAY", Do("send gameStatus HideWrongWay"));
 		var s = Do("tap NitroButton", "send PlayerCar OnCollisionEnter");
 		Assert.Contains("nitroDisplay: 0", s);
 		Assert.Contains("hitpointDisplay: 9/10", s);
