@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 /// </summary>
 public static class Program
 {
-	const string help = "commands: tap NAME | drag NAME DX DY | back | wait SECONDS | send NAME MESSAGE | show | quit";
+	const string help = "commands: tap NAME | drag NAME DX DY | back | wait SECONDS | send NAME MESSAGE [NUMBER] | show | quit";
 
 	public static void Main()
 	{
@@ -59,7 +59,8 @@ public static class Program
 			case "send":
 				var target = GameObject.Find(words[1]);
 				if (!target) return "no " + words[1] + "\n";
-				target.SendMessage(words[2]);
+				if (words.Length > 3) target.SendMessage(words[2], int.Parse(words[3]));
+				else target.SendMessage(words[2]);
 				break;
 			case "show":
 				seconds = 0f;

@@ -179,6 +179,7 @@ public class JobTests
 		Do("tap PlayButton", "tap Chapter1", "tap Mode1", "tap Map1", "tap CarPlayButton", "tap TutorialButton", "wait 3");
 		Assert.Contains("wrongWayDisplay: WRONG WAY", Do("send gameStatus ShowWrongWay"));
 		Assert.DoesNotContain("WRONG WAY", Do("send gameStatus HideWrongWay"));
+		Assert.Contains("collectedGoldDisplay: 25", Do("send gameStatus CollectedGold 25"));
 		var s = Do("tap NitroButton", "send PlayerCar OnCollisionEnter");
 		Assert.Contains("nitroDisplay: 0", s);
 		Assert.Contains("hitpointDisplay: 9/10", s);
