@@ -9,6 +9,7 @@ public class MenuCarShowcaseRotatorButton : Touchable {
     public CarDetailsPane detailsPane;
 
     Vector2 lastInput;
+    Vector2 pressedInput;
     float pressedTime;
 
     bool hasLeftDeadzone = false;
@@ -24,7 +25,7 @@ public class MenuCarShowcaseRotatorButton : Touchable {
 
     public override void OnTouchDown() {
         showcase.StartRotating();
-        lastInput = Input.mousePosition;
+        lastInput = pressedInput = Input.mousePosition;
         pressedTime = Time.time;
         hasLeftDeadzone = false;
     }
@@ -34,7 +35,9 @@ public class MenuCarShowcaseRotatorButton : Touchable {
         lastInput = Input.mousePosition;
         var normalizedDelta = new Vector2(delta.x/UnityEngine.Screen.width, delta.y/UnityEngine.Screen.height);
         showcase.Rotate(normalizedDelta);
-        if (!hasLeftDeadzone && normalizedDelta.SqrMagnitude() > deadzoneLength) hasLeftDeadzone = true;
+        // The deadzone is measured from the press point, so a slow drag leaves it too.
+        var moved = (Vector2)Input.mousePosition - pressedInput;
+        if (!hasLeftDeadzone && new Vector2(moved.x/UnityEngine.Screen.width, moved.y/UnityEngine.Screen.height).SqrMagnitude() > deadzoneLength) hasLeftDeadzone = true;
     }
 
     public override void OnTouchUp() {

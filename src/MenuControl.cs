@@ -374,8 +374,10 @@ public class MenuControl : MonoBehaviour, IEscapeBackable {
 				GoRace();
 			} else if (!enoughLevel) {
 				carDetailsPane.ShowInsufficientCarPopup();
+				insufficientCarOrUpgradesShown = true;
 			} else if (!enoughUpgrades) {
 				carDetailsPane.ShowInsufficientUpgradesPopup();
+				insufficientCarOrUpgradesShown = true;
 			}
 		}
 		else {

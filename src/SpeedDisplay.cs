@@ -29,9 +29,9 @@ public class SpeedDisplay : MonoBehaviour {
 	public void Refresh()
 	{
 		currentSpeed = target.GetDisplaySpeed() * speedFactor;
-		// Smooths the reading toward the real speed; truncating to int each frame keeps the shown
-		// value whole.
-		float speedtoDisplay = (int)Mathf.Lerp(lastSpeed, currentSpeed, Time.deltaTime*(2));
+		// Smooths the reading toward the real speed; only the shown value is truncated to a whole
+		// number, so small steps still add up.
+		float speedtoDisplay = Mathf.Lerp(lastSpeed, currentSpeed, Time.deltaTime*(2));
 		lastSpeed = speedtoDisplay;
 		display.text = ((int)speedtoDisplay).ToString();
 	}

@@ -75,6 +75,11 @@ public class JobTests
 		Assert.DoesNotContain("CarUpgradesButton", Do("tap Car1"));
 		Assert.Contains("CarUpgradesButton", Do("wait 60", "tap Car1"));
 		Assert.Equal(10, Car(0).RemainingPlayerHitpoints);
+		// An upgrade locks the tile for the upgrade's time, not the (ended) repair's.
+		Do("tap CarUpgradesButton", "tap UpgradeHitPointsButton", "tap UpgradeCloseButton");
+		var s = Do("back");
+		Assert.Contains("label: Upgrading", s);
+		Assert.DoesNotContain("timeDisplay: 0:00", s);
 	}
 
 	[Fact]
@@ -166,7 +171,7 @@ public class JobTests
 		DataManager.Instance.chapterDataManager[0].modes[2].isUnlocked = true;
 		Car(2).Buy();
 		Assert.Contains("Car too weak", Do("tap PlayButton", "tap Chapter1", "tap Mode3", "tap Map1", "tap CarPlayButton"));
-		Assert.Contains("raceFinishedOverlay: 1st", Do("tap ConfirmButton", "tap CarPlayButton", "tap CancelButton", "tap TutorialButton", "wait 30"));
+		Assert.Contains("raceFinishedOverlay: 1st", Do("tap ConfirmButton", "tap CarPlayButton", "tap TutorialButton", "wait 30"));
 		var s = Do("tap ContinueButton");
 		Assert.Contains("1st place", s);
 		Assert.Contains("Time 0:2", s);

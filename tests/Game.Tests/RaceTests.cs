@@ -36,6 +36,8 @@ public class RaceTests
 		Host.Run(6);
 		Assert.Equal(new[] { 0, 2, 1 }, t.cars.Select(c => t.GetRacerPosition(c.id)));
 		Assert.Equal(new[] { 2, 1, 1 }, t.cars.Select(c => t.GetRacerDisplayLap(c.id)));
+		// 20 m/s is 72 km/h: the smoothed reading comes within a unit of it.
+		Assert.InRange(int.Parse(PlayerHUD.instance.speedDisplay.display.text), 71, 72);
 
 		var pd = PlayerHUD.instance.positionDisplay;
 		Assert.Equal("1st", pd.display.text);
