@@ -9,7 +9,7 @@ public class MenuCarShowcaseRotatorButton : Touchable {
     public CarDetailsPane detailsPane;
 
     Vector2 lastInput;
-    Vector2 pressedInput;
+    Vector2 movedSincePress;
     float pressedTime;
 
     bool hasLeftDeadzone = false;
@@ -25,7 +25,8 @@ public class MenuCarShowcaseRotatorButton : Touchable {
 
     public override void OnTouchDown() {
         showcase.StartRotating();
-        lastInput = pressedInput = Input.mousePosition;
+        lastInput = Input.mousePosition;
+        movedSincePress = Vector2.zero;
         pressedTime = Time.time;
         hasLeftDeadzone = false;
     }
@@ -36,8 +37,8 @@ public class MenuCarShowcaseRotatorButton : Touchable {
         var normalizedDelta = new Vector2(delta.x/UnityEngine.Screen.width, delta.y/UnityEngine.Screen.height);
         showcase.Rotate(normalizedDelta);
         // The deadzone is measured from the press point, so a slow drag leaves it too.
-        var moved = (Vector2)Input.mousePosition - pressedInput;
-        if (!hasLeftDeadzone && new Vector2(moved.x/UnityEngine.Screen.width, moved.y/UnityEngine.Screen.height).SqrMagnitude() > deadzoneLength) hasLeftDeadzone = true;
+        movedSincePress += normalizedDelta;
+        if (!hasLeftDeadzone && movedSincePress.SqrMagnitude() > deadzoneLength) hasLeftDeadzone = true;
     }
 
     public override void OnTouchUp() {
