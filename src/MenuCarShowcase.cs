@@ -313,16 +313,16 @@ public class MenuCarShowcase : MonoBehaviour {
     }
 
     /// <summary>
-    /// Takes value in 0..1; the divide by 1 leaves it unchanged.
+    /// Takes value in 0..1.
     /// </summary>
     float easeOutSine(float start, float end, float value) {
         end -= start;
-        return end * Mathf.Sin(value / (1) * (Mathf.PI * 0.5f)) + start;
+        return end * Mathf.Sin(value * (Mathf.PI * 0.5f)) + start;
     }
 
     float easeInSine(float start, float end, float value) {
         end -= start;
-        return -end * Mathf.Cos(value / (1) * (Mathf.PI * 0.5f)) + end + start;
+        return -end * Mathf.Cos(value * (Mathf.PI * 0.5f)) + end + start;
     }
 
     enum State {

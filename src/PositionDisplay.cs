@@ -61,7 +61,6 @@ public class PositionDisplay : MonoBehaviour {
 
 	float easeInBack(float start, float end, float value){
 		end -= start;
-		value = value / 1;
 		float s = 1.70158f;
 		return end * value * value * ( ( s + 1 ) * value - s ) + start;
 	}
@@ -73,6 +72,6 @@ public class PositionDisplay : MonoBehaviour {
 	
 	float easeInSine(float start, float end, float value){
 		end -= start;
-		return -end * Mathf.Cos(value/1 * (Mathf.PI/2)) + end + start;
+		return -end * Mathf.Cos(value * (Mathf.PI/2)) + end + start;
 	}
 }
