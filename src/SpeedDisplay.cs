@@ -15,11 +15,11 @@ public class SpeedDisplay : MonoBehaviour {
 	{
 		target = newTarget;
 		
-		bool units = Options.SpeedUnits == SpeedDisplayUnits.KPH;
-		unitsDisplay.text = units? "KMH":"MPH";
+		bool isKph = Options.SpeedUnits == SpeedDisplayUnits.KPH;
+		unitsDisplay.text = isKph? "KMH":"MPH";
 		// The factor turns the drivetrain display speed into the chosen unit; the two factors
 		// differ by 2 / 1.2430081, about 1.609.
-		speedFactor = units? 2f : 1.2430081f;
+		speedFactor = isKph? 2f : 1.2430081f;
 		Refresh();
 		lastSpeed = currentSpeed = target.GetDisplaySpeed() * speedFactor;
 		
@@ -31,8 +31,8 @@ public class SpeedDisplay : MonoBehaviour {
 		currentSpeed = target.GetDisplaySpeed() * speedFactor;
 		// Smooths the reading toward the real speed; only the shown value is truncated to a whole
 		// number, so small steps still add up.
-		float speedtoDisplay = Mathf.Lerp(lastSpeed, currentSpeed, Time.deltaTime*(2));
-		lastSpeed = speedtoDisplay;
-		display.text = ((int)speedtoDisplay).ToString();
+		float speedToDisplay = Mathf.Lerp(lastSpeed, currentSpeed, Time.deltaTime*2);
+		lastSpeed = speedToDisplay;
+		display.text = ((int)speedToDisplay).ToString();
 	}
 }
