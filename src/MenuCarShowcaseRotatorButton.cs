@@ -34,7 +34,7 @@ public class MenuCarShowcaseRotatorButton : Touchable {
     public override void OnTouchDrag() {
         var delta = (Vector2)Input.mousePosition - lastInput;
         lastInput = Input.mousePosition;
-        var normalizedDelta = new Vector2(delta.x/UnityEngine.Screen.width, delta.y/UnityEngine.Screen.height);
+        var normalizedDelta = new Vector2(delta.x/Screen.width, delta.y/Screen.height);
         showcase.Rotate(normalizedDelta);
         // The deadzone is measured from the press point, so a slow drag leaves it too.
         movedSincePress += normalizedDelta;
