@@ -76,8 +76,7 @@ public class GarageCarDisplay : ScrollListItem {
     }
 
     void LoadPic() {
-        var pic = SpriteManager.Instance.GetCarSprite(data.model);
-        picRenderer.sprite = pic;
+        picRenderer.sprite = SpriteManager.Instance.GetCarSprite(data.model);
     }
 
     void TogglePicGrayscale(bool enable) {

@@ -44,10 +44,9 @@ public static class Global
 	
 	public static string GetCloudSave ()
 	{
-		string save = PlayerData.GetSaveString () + saveSeparator
+		return PlayerData.GetSaveString () + saveSeparator
 						+ DataManager.Instance.chapterDataManager.GetSaveString () + saveSeparator
 						+ DataManager.Instance.carDataManager.GetSaveString ();
-		return save;			
 	}		
 	
 	/// <summary>

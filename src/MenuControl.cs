@@ -107,9 +107,7 @@ public class MenuControl : MonoBehaviour, IEscapeBackable {
 	/// gameModePane.Load receives null.
 	/// </summary>
 	public void StartFromRaceResults() {
-		RaceData raceData = RaceData.current;
-
-		chosenGameMode = raceData.map.parent;
+		chosenGameMode = RaceData.current.map.parent;
 
 		paneStack.Push(this.gameModePane);
 		gameModePane.Load(chosenChapter, true);

@@ -53,11 +53,9 @@ public static class RatingManager
 	/// </summary>
 	public static bool Show()
 	{
-		bool result = false;
 		if (String.IsNullOrEmpty (manualMarketLink))
-			result = RatingAndroid.Show (shopType, samsungProductID);
+			return RatingAndroid.Show (shopType, samsungProductID);
 		else
-			result = RatingAndroid.ShowWithManualLink (manualMarketLink);
-		return result;
+			return RatingAndroid.ShowWithManualLink (manualMarketLink);
 	}
 }
