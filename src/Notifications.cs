@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Common;
-using System.Runtime.CompilerServices;
 
 public static class Notifications 
 {
