@@ -18,7 +18,8 @@ public class TrackController : MonoBehaviour
 	public bool running;
 	public Car[] cars;
 	float length, spacing, checkpointTime;
-	int mode, finished, lapsEnded;
+	GameMode mode;
+	int finished, lapsEnded;
 
 	void Awake()
 	{
@@ -32,11 +33,11 @@ public class TrackController : MonoBehaviour
 	/// </summary>
 	public void Init(MapData map)
 	{
-		mode = (int)map.parent.mode % 4;
+		mode = (GameMode)((int)map.parent.mode % 4);
 		lapCount = map.laps;
 		length = map.length;
 		spacing = length / checkpointsPerLap;
-		racerCount = mode == 2 ? 1 : mode == 1 ? 2 : map.mapAIData.opponentCount + 1;
+		racerCount = mode == GameMode.Checkpoints ? 1 : mode == GameMode.Duel ? 2 : map.mapAIData.opponentCount + 1;
 		checkpointTime = timeLeft = spacing / map.mapAIData.opponentSpeed + 3f;
 	}
 
@@ -47,7 +48,7 @@ public class TrackController : MonoBehaviour
 
 	public bool IsCheckpointRace()
 	{
-		return mode == 2;
+		return mode == GameMode.Checkpoints;
 	}
 
 	public int GetTotalCheckpoints()
@@ -85,7 +86,7 @@ public class TrackController : MonoBehaviour
 	/// </summary>
 	public float ToNextElimination()
 	{
-		if (mode != 3 || lapsEnded >= lapCount - 1)
+		if (mode != GameMode.Elimination || lapsEnded >= lapCount - 1)
 			return 0;
 		float lead = 0;
 		foreach (Car c in cars)
@@ -121,7 +122,7 @@ public class TrackController : MonoBehaviour
 				}
 			}
 		}
-		if (mode == 3 && lapsEnded < lapCount - 1 && ToNextElimination() <= 0) {
+		if (mode == GameMode.Elimination && lapsEnded < lapCount - 1 && ToNextElimination() <= 0) {
 			lapsEnded++;
 			Car last = null;
 			foreach (Car c in cars)
@@ -132,7 +133,7 @@ public class TrackController : MonoBehaviour
 				PlayerHUD.instance.RacerEliminated(last.id);
 			}
 		}
-		if (mode == 2 && cars[0].place < 0) {
+		if (mode == GameMode.Checkpoints && cars[0].place < 0) {
 			if (LastCheckpoint(0) > reached) {
 				reached = LastCheckpoint(0);
 				timeLeft = checkpointTime;
