@@ -30,7 +30,7 @@ public class Timer : MonoBehaviour
 	/// </summary>
 	public static string Format(float seconds)
 	{
-		int h = Mathf.RoundToInt(seconds * 100);
-		return string.Format("{0}:{1:00}.{2:00}", h / 6000, h / 100 % 60, h % 100);
+		int hundredths = Mathf.RoundToInt(seconds * 100);
+		return string.Format("{0}:{1:00}.{2:00}", hundredths / 6000, hundredths / 100 % 60, hundredths % 100);
 	}
 }
