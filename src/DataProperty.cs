@@ -42,15 +42,15 @@ public class DataProperty {
 	}
 
 	public string ValueString(string suffix) {
-		return F(CurrentValue) + suffix;
+		return FormatValue(CurrentValue) + suffix;
 	}
 
 	public string NextValueString(string suffix) {
-		return F(Value(level + 1)) + suffix;
+		return FormatValue(Value(level + 1)) + suffix;
 	}
 
 	public string CurrentToMaxString(string suffix) {
-		return F(CurrentValue) + "/" + F(Value(maxLevel)) + suffix;
+		return FormatValue(CurrentValue) + "/" + FormatValue(Value(maxLevel)) + suffix;
 	}
 
 	public string ParamToCurrentString(int param, string suffix) {
@@ -61,7 +61,7 @@ public class DataProperty {
 		return param + "/" + NextValueString(suffix);
 	}
 
-	static string F(float v) {
-		return v.ToString("0.#");
+	static string FormatValue(float value) {
+		return value.ToString("0.#");
 	}
 }
