@@ -3,10 +3,10 @@ public class ChapterData {
 	public int unlockLevel;
 	public GameModeData[] modes = new GameModeData[4];
 
-	public ChapterData(int c) {
-		displayName = "Chapter " + (c + 1);
-		unlockLevel = 1 + 4 * c;
-		for (int k = 0; k < modes.Length; k++) modes[k] = new GameModeData(this, c * 4 + k, k > 0 ? modes[k - 1] : null);
+	public ChapterData(int index) {
+		displayName = "Chapter " + (index + 1);
+		unlockLevel = 1 + 4 * index;
+		for (int k = 0; k < modes.Length; k++) modes[k] = new GameModeData(this, index * modes.Length + k, k > 0 ? modes[k - 1] : null);
 	}
 
 	public bool isUnlocked { get { return PlayerData.Level >= unlockLevel; } }

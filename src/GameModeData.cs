@@ -8,13 +8,13 @@ public class GameModeData {
 	public bool isUnlocked, isNew;
 	GameModeData previous;
 
-	public GameModeData(ChapterData parent, int j, GameModeData previous) {
+	public GameModeData(ChapterData parent, int overallIndex, GameModeData previous) {
 		this.parent = parent;
 		this.previous = previous;
-		mode = (GameMode)j;
-		previousCompletionToUnlock = 25 * (j % 4);
-		costToUnlock = new Price(j % 4 == 0 ? 0 : 150 * j, 0);
-		for (int k = 0; k < maps.Length; k++) maps[k] = new MapData(this, k, j * 3 + k);
+		mode = (GameMode)overallIndex;
+		previousCompletionToUnlock = 25 * (overallIndex % 4);
+		costToUnlock = new Price(overallIndex % 4 == 0 ? 0 : 150 * overallIndex, 0);
+		for (int k = 0; k < maps.Length; k++) maps[k] = new MapData(this, k, overallIndex * maps.Length + k);
 	}
 
 	public string GetDisplayName() {

@@ -8,15 +8,15 @@ public class MapData {
 	public Goal goal;
 	int index;
 
-	public MapData(GameModeData parent, int index, int g) {
+	public MapData(GameModeData parent, int index, int overallIndex) {
 		this.parent = parent;
 		this.index = index;
-		displayName = "Track " + (g + 1);
+		displayName = "Track " + (overallIndex + 1);
 		laps = 2 + index;
 		length = 400 + 100 * index;
-		costToPlay = new Price(g < 12 ? 0 : 5 * g, 0);
-		mapAIData = new MapAIData { recommendedLevel = 1 + g * 9 / 23, recommendedUpgradeCount = g / 2, opponentCount = 3, opponentSpeed = 30 + g };
-		goal = new Goal(g);
+		costToPlay = new Price(overallIndex < 12 ? 0 : 5 * overallIndex, 0);
+		mapAIData = new MapAIData { recommendedLevel = 1 + overallIndex * 9 / 23, recommendedUpgradeCount = overallIndex / 2, opponentCount = 3, opponentSpeed = 30 + overallIndex };
+		goal = new Goal(overallIndex);
 	}
 
 	public int GetIndex() {
