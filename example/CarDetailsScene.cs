@@ -20,7 +20,7 @@ public static class CarDetailsScene {
 
 		MenuCarShowcase showcase = pane.carShowcase;
 		showcase.cars = new MenuCar[10];
-		for (int i = 0; i < 10; i++) {
+		for (int i = 0; i < showcase.cars.Length; i++) {
 			MenuCar car = Builder.Make<MenuCar>("MenuCar" + (i + 1), showcase.rotator);
 			car.model = (CarModel)i;
 			car.materialsWithColor = new Material[] { new Material() };
@@ -33,7 +33,7 @@ public static class CarDetailsScene {
 		CarDetailsUpgradeWindow w = pane.upgradeWindow;
 		CarDetailsUpgradeGroup[] groups = { w.hitPointsGroup, w.accelerationGroup, w.maxSpeedGroup, w.nitroSpeedGroup, w.nitroTanksGroup };
 		string[] names = { "HitPoints", "Acceleration", "MaxSpeed", "NitroSpeed", "NitroTanks" };
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < groups.Length; i++) {
 			Btn(groups[i].upgradeButton, "Upgrade" + names[i] + "Button", "UpgradeAction");
 		}
 		Builder.Btn(w.transform, "UpgradeCloseButton", "CloseAction");

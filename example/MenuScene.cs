@@ -49,7 +49,7 @@ public static class MenuScene {
 
 		ShopPane shop = m.shopPane;
 		shop.offerLabels = new TextMesh[3];
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < shop.offerLabels.Length; i++) {
 			string n = (i + 1).ToString();
 			shop.offerLabels[i] = Builder.Text(Builder.Btn(shop.transform, "Offer" + n, "Buy" + n + "Action").transform, "OfferLabel" + n);
 		}

@@ -15,7 +15,7 @@ public static class Sound {
 
 	public static void Decorate(MusicController m) {
 		m.musicClips = new AudioClip[3];
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < m.musicClips.Length; i++) {
 			m.musicClips[i] = new AudioClip();
 			m.musicClips[i].length = 90f + 30f * i;
 		}
