@@ -25,10 +25,10 @@ public static class Options
 	static CameraFollowMode cameraMode = defaultCameraMode;
 	static SpeedDisplayUnits speedUnits = defaultSpeedUnits;
 	
-	public static event EventExtensions.EventDelegate SteeringMethodChangedEvent;
-	public static event EventExtensions.EventDelegate MusicVolumeChangedEvent;
-	public static event EventExtensions.EventDelegate SoundVolumeChangedEvent;
-	public static event EventExtensions.EventDelegate CameraModeChangedEvent;
+	public static event EventDelegate SteeringMethodChangedEvent;
+	public static event EventDelegate MusicVolumeChangedEvent;
+	public static event EventDelegate SoundVolumeChangedEvent;
+	public static event EventDelegate CameraModeChangedEvent;
 	
 	/// <summary>
 	/// Setting mute fires both volume events so listeners reread the muted value.
