@@ -82,6 +82,15 @@ public static class Builder
 		return b;
 	}
 
+	/// <summary>
+	/// Makes a button of an object that is already there, under the given name.
+	/// </summary>
+	public static void MakeButton(GameObject button, string name, string message)
+	{
+		button.name = name;
+		button.AddComponent<Button>().message = message;
+	}
+
 	public static TextMesh Text(Transform parent, string name)
 	{
 		return Child(parent, name).gameObject.AddComponent<TextMesh>();

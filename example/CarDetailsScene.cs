@@ -6,13 +6,13 @@ using UnityEngine;
 public static class CarDetailsScene {
 	public static void Decorate(CarDetailsPane pane) {
 		CarDetailsButtons b = pane.buttons;
-		Btn(b.repairButton, "CarRepairButton", "RepairAction");
-		Btn(b.skipButton, "CarSkipButton", "SkipAction");
-		Btn(b.unlockButton, "CarUnlockButton", "UnlockAction");
-		Btn(b.buyButton, "CarBuyButton", "BuyAction");
-		Btn(b.resprayButton, "CarResprayButton", "ResprayAction");
-		Btn(b.upgradesButton, "CarUpgradesButton", "UpgradesAction");
-		Btn(b.playButton, "CarPlayButton", "PlayAction");
+		Builder.MakeButton(b.repairButton, "CarRepairButton", "RepairAction");
+		Builder.MakeButton(b.skipButton, "CarSkipButton", "SkipAction");
+		Builder.MakeButton(b.unlockButton, "CarUnlockButton", "UnlockAction");
+		Builder.MakeButton(b.buyButton, "CarBuyButton", "BuyAction");
+		Builder.MakeButton(b.resprayButton, "CarResprayButton", "ResprayAction");
+		Builder.MakeButton(b.upgradesButton, "CarUpgradesButton", "UpgradesAction");
+		Builder.MakeButton(b.playButton, "CarPlayButton", "PlayAction");
 		Builder.Btn(pane.sideArrows.transform, "CarNextArrow", "CycleCarNextAction");
 		Builder.Btn(pane.sideArrows.transform, "CarPrevArrow", "CycleCarPrevAction");
 		Builder.Make<MenuCarShowcaseRotatorButton>("CarView", pane.transform);
@@ -34,13 +34,8 @@ public static class CarDetailsScene {
 		CarDetailsUpgradeGroup[] groups = { w.hitPointsGroup, w.accelerationGroup, w.maxSpeedGroup, w.nitroSpeedGroup, w.nitroTanksGroup };
 		string[] names = { "HitPoints", "Acceleration", "MaxSpeed", "NitroSpeed", "NitroTanks" };
 		for (int i = 0; i < groups.Length; i++) {
-			Btn(groups[i].upgradeButton, "Upgrade" + names[i] + "Button", "UpgradeAction");
+			Builder.MakeButton(groups[i].upgradeButton, "Upgrade" + names[i] + "Button", "UpgradeAction");
 		}
 		Builder.Btn(w.transform, "UpgradeCloseButton", "CloseAction");
-	}
-
-	static void Btn(GameObject button, string name, string message) {
-		button.name = name;
-		button.AddComponent<Button>().message = message;
 	}
 }

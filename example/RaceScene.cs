@@ -19,8 +19,8 @@ public static class RaceScene {
 		car.AddComponent<Car>();
 
 		UIControl ui = Builder.Make<UIControl>("UI", null);
-		Btn(ui.menuButton, "PauseButton", "PauseAction");
-		Btn(ui.gameStatus.resetButton, "ResetButton", "ResetAction");
+		Builder.MakeButton(ui.menuButton, "PauseButton", "PauseAction");
+		Builder.MakeButton(ui.gameStatus.resetButton, "ResetButton", "ResetAction");
 		ui.gameStatus.wrongWayDisplay.display.text = "WRONG WAY";
 		ui.gameStatus.wrongWayDisplay.Toggle(false);
 		Transform window = ui.pauseWindow.transform;
@@ -46,10 +46,5 @@ public static class RaceScene {
 		Builder.Text(t.group.transform, "TutorialText").text = "Swipe down: nitro. Swipe up: brake.";
 		Builder.Btn(t.group.transform, "TutorialButton", "ButtonPressed");
 		return t.gameObject;
-	}
-
-	static void Btn(GameObject button, string name, string message) {
-		button.name = name;
-		button.AddComponent<Button>().message = message;
 	}
 }
